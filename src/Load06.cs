@@ -1,0 +1,71 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Stage 6 button. It uses the same press-and-release rule as the stage 1 button.
+/// </summary>
+public class Load06 : MonoBehaviour
+{
+	Vector2 buttonSize;
+
+	bool withinButton;
+
+	public AudioManager audioManager;
+
+	void Start()
+	{
+		buttonSize = GetComponent<SpriteRenderer>().bounds.extents;	
+	}
+
+	void Update()
+	{
+		Vector2 location = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+
+		if(Input.GetMouseButtonDown(0) &&
+		   location.x < transform.position.x + buttonSize.x * 1 &&
+		   location.x > transform.position.x - buttonSize.x * 1 &&
+		   location.y < transform.position.y + buttonSize.y * 1 &&
+		   location.y > transform.position.y - buttonSize.y * 1)
+		{
+			withinButton = true;
+		}
+
+		if(Input.GetMouseButtonUp(0) &&
+		   location.x < transform.position.x + buttonSize.x * 1 &&
+		   location.x > transform.position.x - buttonSize.x * 1 &&
+		   location.y < transform.position.y + buttonSize.y * 1 &&
+		   location.y > transform.position.y - buttonSize.y * 1)
+		{
+			if(withinButton)
+			{
+				int level = PlayerPrefs.GetInt("LastLevel");
+
+				// Acts only once stage 6 is unlocked, meaning LastLevel is above 500. This matches
+				// the unlock rule in Levels.
+				if(level > 500)
+				{
+					audioManager.PlayTic();
+
+					// Inside stage 6, play resumes at the last level reached. Past stage 6, replay
+					// starts at level 501, the stage's first level.
+					if(level <= 600)
+					{
+						PlayerPrefs.SetInt("PlayLevel", PlayerPrefs.GetInt("LastLevel"));
+					}
+
+					if(level > 600)
+					{
+						PlayerPrefs.SetInt("PlayLevel", 501);
+					}
+
+					PlayerPrefs.SetString("Mode", "Campaign");
+					SceneManager.LoadScene("GameScene", LoadSceneMode.Single);
+				}
+			}
+			else
+			{
+				withinButton = false;
+			}
+		}
+	}
+}

@@ -1,0 +1,71 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Stage 10 button. It uses the same press-and-release rule as the stage 1 button.
+/// </summary>
+public class Load10 : MonoBehaviour
+{
+	Vector2 buttonSize;
+
+	bool withinButton;
+
+	public AudioManager audioManager;
+
+	void Start()
+	{
+		buttonSize = GetComponent<SpriteRenderer>().bounds.extents;	
+	}
+
+	void Update()
+	{
+		Vector2 location = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+
+		if(Input.GetMouseButtonDown(0) &&
+		   location.x < transform.position.x + buttonSize.x * 1 &&
+		   location.x > transform.position.x - buttonSize.x * 1 &&
+		   location.y < transform.position.y + buttonSize.y * 1 &&
+		   location.y > transform.position.y - buttonSize.y * 1)
+		{
+			withinButton = true;
+		}
+
+		if(Input.GetMouseButtonUp(0) &&
+		   location.x < transform.position.x + buttonSize.x * 1 &&
+		   location.x > transform.position.x - buttonSize.x * 1 &&
+		   location.y < transform.position.y + buttonSize.y * 1 &&
+		   location.y > transform.position.y - buttonSize.y * 1)
+		{
+			if(withinButton)
+			{
+				int level = PlayerPrefs.GetInt("LastLevel");
+
+				// Acts only once stage 10 is unlocked, meaning LastLevel is above 900. This matches
+				// the unlock rule in Levels.
+				if(level > 900)
+				{
+					audioManager.PlayTic();
+
+					// Inside stage 10, play resumes at the last level reached. Past stage 10, replay
+					// starts at level 901, the stage's first level.
+					if(level <= 1000)
+					{
+						PlayerPrefs.SetInt("PlayLevel", PlayerPrefs.GetInt("LastLevel"));
+					}
+
+					if(level > 1000)
+					{
+						PlayerPrefs.SetInt("PlayLevel", 901);
+					}
+
+					PlayerPrefs.SetString("Mode", "Campaign");
+					SceneManager.LoadScene("GameScene", LoadSceneMode.Single);
+				}
+			}
+			else
+			{
+				withinButton = false;
+			}
+		}
+	}
+}
