@@ -21,6 +21,7 @@ namespace UnityEngine
 
         static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
         static readonly List<Routine> routines = new List<Routine>();
+        static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
         internal static List<GameObject> objects = new List<GameObject>();
         internal static string pendingScene;
         static double time;
@@ -133,7 +134,11 @@ namespace UnityEngine
         // an exception is logged and the frame goes on.
         internal static void Send(MonoBehaviour behaviour, string message, params object[] args)
         {
-            MethodInfo method = behaviour.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (!messages.TryGetValue((behaviour.GetType(), message), out MethodInfo method))
+            {
+                method = behaviour.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                messages[(behaviour.GetType(), message)] = method;
+            }
             if (method == null || method.GetParameters().Length != args.Length)
             {
                 return;
