@@ -14,7 +14,6 @@ namespace UnityEngine
 
         class Routine
         {
-            public MonoBehaviour owner;
             public IEnumerator steps;
             public double resumeAt;
         }
@@ -154,9 +153,9 @@ namespace UnityEngine
         }
 
         // Runs at once up to the first yield, as Unity does.
-        internal static void StartCoroutine(MonoBehaviour owner, IEnumerator steps)
+        internal static void StartCoroutine(IEnumerator steps)
         {
-            Routine routine = new Routine { owner = owner, steps = steps };
+            Routine routine = new Routine { steps = steps };
             routines.Add(routine);
             Resume(routine);
         }

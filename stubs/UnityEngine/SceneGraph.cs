@@ -124,7 +124,7 @@ namespace UnityEngine
 
         public void StartCoroutine(IEnumerator routine)
         {
-            Engine.StartCoroutine(this, routine);
+            Engine.StartCoroutine(routine);
         }
 
         public static void print(object message)
