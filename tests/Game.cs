@@ -39,20 +39,24 @@ static class Game
 	public static Rigidbody2D Body(string name) => Find(name).GetComponent<Rigidbody2D>();
 
 	// What the speaker played while the action ran.
-	public static string Heard(Action action)
+	public static string Heard(Action action) => Capture(action, Console.Out, Console.SetOut);
+
+	// What the game logged while the action ran.
+	public static string Logged(Action action) => Capture(action, Console.Error, Console.SetError);
+
+	static string Capture(Action action, TextWriter before, Action<TextWriter> set)
 	{
-		TextWriter speaker = Console.Out;
-		StringWriter heard = new StringWriter();
-		Console.SetOut(heard);
+		StringWriter written = new StringWriter();
+		set(written);
 		try
 		{
 			action();
 		}
 		finally
 		{
-			Console.SetOut(speaker);
+			set(before);
 		}
-		return heard.ToString();
+		return written.ToString();
 	}
 
 	// The next start of the program, from a copy of what the last one saved.
@@ -75,8 +79,8 @@ static class Game
 	}
 
 	// Aims from the white ball where it stands along the direction, puts the balls where the shot
-	// starts, and pulls the power cue all the way (power 1) or part of it; the shot leaves in the
-	// next frame.
+	// starts, and pulls the power cue all the way (power 1) or part of it; the shot has left when
+	// this returns.
 	public static void Shoot(Vector2 white, Vector2 red, Vector2 yellow, Vector2 direction, float power = 1)
 	{
 		Vector2 at = At("ballwhite");

@@ -8,22 +8,6 @@ using Xunit;
 /// </summary>
 public class RuleTests
 {
-	static string Log(System.Action action)
-	{
-		TextWriter log = System.Console.Error;
-		StringWriter written = new StringWriter();
-		System.Console.SetError(written);
-		try
-		{
-			action();
-		}
-		finally
-		{
-			System.Console.SetError(log);
-		}
-		return written.ToString();
-	}
-
 	[Fact]
 	public void TheShotIsScoredOnceOneStepAfterAllBallsStop()
 	{
@@ -48,7 +32,7 @@ public class RuleTests
 	{
 		Game.Launch();
 		Game.Click(0, 1.5f);
-		string[] hits = Log(() => { Shots.Carom(0); Game.Settle(); }).Split('\n').Where(l => l.EndsWith("hit") || l == "Hit the wall").ToArray();
+		string[] hits = Game.Logged(() => { Shots.Carom(0); Game.Settle(); }).Split('\n').Where(l => l.EndsWith("hit") || l == "Hit the wall").ToArray();
 		Assert.Equal(new[] { "Red Ball hit", "Yellow Ball hit", "Hit the wall" }, hits.Take(3));
 		Assert.Equal(("Score 10", "0"), (Game.Text("TextScore"), Game.Text("TextStars")));
 		Assert.Equal("sTwo", Game.Sprite("starytwo"));

@@ -30,7 +30,6 @@ namespace UnityEngine
             public Dictionary<string, int> ints = new Dictionary<string, int>();
         }
 
-        static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
         static Saved saved;
         static string loadedFrom;
 
@@ -41,7 +40,7 @@ namespace UnityEngine
             if (loadedFrom != file)
             {
                 loadedFrom = file;
-                saved = File.Exists(file) ? JsonSerializer.Deserialize<Saved>(File.ReadAllText(file), options) : new Saved();
+                saved = File.Exists(file) ? JsonUtility.FromJson<Saved>(File.ReadAllText(file)) : new Saved();
             }
             return saved;
         }
@@ -49,7 +48,7 @@ namespace UnityEngine
         static void Save()
         {
             Directory.CreateDirectory(Application.persistentDataPath);
-            File.WriteAllText(file, JsonSerializer.Serialize(saved, options));
+            File.WriteAllText(file, JsonUtility.ToJson(saved));
         }
 
         public static bool HasKey(string key)

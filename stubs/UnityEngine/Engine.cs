@@ -43,7 +43,7 @@ namespace UnityEngine
             Load(name);
         }
 
-        public static IEnumerable<GameObject> ActiveObjects()
+        public static List<GameObject> ActiveObjects()
         {
             return objects.Where(o => o.activeInHierarchy).ToList();
         }
@@ -86,7 +86,7 @@ namespace UnityEngine
                 }
             }
             Each("FixedUpdate");
-            Physics.Step(objects.Where(o => o.activeInHierarchy).ToList(), FixedDeltaTime);
+            Physics.Step(ActiveObjects(), FixedDeltaTime);
             Each("Update");
             foreach (Routine routine in routines.ToList())
             {
@@ -115,7 +115,7 @@ namespace UnityEngine
 
         static List<MonoBehaviour> Behaviours()
         {
-            return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+            return ActiveObjects().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
         }
 
         static void Each(string message)
