@@ -55,6 +55,7 @@ public static class Program
 		else if (words[0] == "key" && words.Length == 2 && words[1] == "Escape")
 		{
 			Engine.PressKey(KeyCode.Escape);
+			Engine.Frame();
 		}
 		else if (words[0] == "wait" && numbers.Length == 1 && numbers[0] >= 0)
 		{
