@@ -188,6 +188,19 @@ public class JobTests
 	}
 
 	[Fact]
+	public void TheRedBallSoundsWhenItRunsIntoTheYellowBall()
+	{
+		Game.Launch();
+		Game.Click(0, 1.5f);
+		Game.Drag(-3, 0, 3, 1.15f);
+		string heard = null;
+		string[] logged = Game.Logged(() => heard = Game.Heard(() => { Game.Drag(7.7f, 1.9f, 7.7f, -2); Game.Settle(); })).Split('\n');
+		// The white ball's two hits and the red ball's own.
+		Assert.Equal(3, heard.Split('\n').Count(l => l == "sound: ballsHit"));
+		Assert.Equal((1, 1), (logged.Count(l => l == "Red Ball hit"), logged.Count(l => l == "Yellow Ball hit")));
+	}
+
+	[Fact]
 	public void CampaignWinOnTheNewestLevelUnlocksTheNextAndIsSaved()
 	{
 		string save = Game.Launch();

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -36,6 +37,20 @@ public class RuleTests
 		Assert.Equal(new[] { "Red Ball hit", "Yellow Ball hit", "Hit the wall" }, hits.Take(3));
 		Assert.Equal(("Score 10", "0"), (Game.Text("TextScore"), Game.Text("TextStars")));
 		Assert.Equal("sTwo", Game.Sprite("starytwo"));
+	}
+
+	[Fact]
+	public void SpinPushesTheWhiteBallAtItsFirstContact()
+	{
+		Game.Launch();
+		Game.Click(0, 1.5f);
+		Vector2 white = Game.At("ballwhite"), red = Game.At("ballred"), yellow = Game.At("ballyellow");
+		Action shot = () => { Game.Shoot(white, red, yellow, new Vector2(3, 0.35f), 0.5f); Game.Settle(); };
+		Assert.Contains("simpleWin", Game.Heard(shot));
+
+		// Top spin pushes the white ball on after the red ball, and it misses the yellow one.
+		Game.Drag(-7.7f, 0, 0, 1.5f);
+		Assert.Contains("failSound", Game.Heard(shot));
 	}
 
 	[Fact]
