@@ -692,9 +692,11 @@ public class CueBall : MonoBehaviour
 						StartCoroutine(stageCompleteFadeInOut());
 						audioManager.PlayEndOfGame();
 					}
-					// Overwritten on every campaign shot, including a miss, so a later weaker shot
-					// replaces a better count.
-					levelStars[level] = starsWon;
+					// Only a better count replaces the saved one, so a weaker replay keeps the stars.
+					if (starsWon > levelStars[level])
+					{
+						levelStars[level] = starsWon;
+					}
 
 					SaveSystem.SavePlayer(this); // data is uploaded on file and reloaded at game load
 

@@ -212,6 +212,9 @@ public class JobTests
 		Assert.NotNull(Game.Find("arrow-right"));
 		Assert.Equal(1f, Game.Find("nextlevel").GetComponent<UnityEngine.UI.Image>().canvasRenderer.GetAlpha());
 		Assert.Equal(1f, Game.Find("stagecomplete").GetComponent<UnityEngine.UI.Image>().canvasRenderer.GetAlpha());
+		// A weaker replay of the level keeps its stars.
+		Shots.Miss();
+		Game.Settle();
 		Assert.Equal("3", File.ReadAllLines(Path.Combine(save, "lines.dat"))[100]);
 		Assert.True(File.Exists(Path.Combine(save, "gamedata.bin")));
 		// Every attempt starts again from the level's layout.
