@@ -37,11 +37,11 @@ public class StartStages : MonoBehaviour {
             && tapPosition.y > transform.position.y - buttonSize.y*1
            ) {
                 if (withinButton) {
-                    // The log and the "Practice" mode match the practice button; only the scene
-                    // loaded differs.
-                    Debug.Log("Starting practice...");
+                    // The level screen belongs to the campaign: its stage buttons play in
+                    // "Campaign" mode.
+                    Debug.Log("Starting stages...");
                     audioManager.PlayTic();
-                    PlayerPrefs.SetString("Mode", "Practice");
+                    PlayerPrefs.SetString("Mode", "Campaign");
                     SceneManager.LoadScene("LevelScene");
                 } else {
                     withinButton = false;

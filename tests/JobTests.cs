@@ -90,7 +90,7 @@ public class JobTests
 		stars[101] = "2";
 		File.WriteAllLines(Path.Combine(save, "lines.dat"), stars);
 		Game.Click(0, -0.9f);
-		Assert.Equal("LevelScene", Engine.scene);
+		Assert.Equal(("LevelScene", "Campaign"), (Engine.scene, PlayerPrefs.GetString("Mode")));
 		Assert.Equal(new[] { "unlocked", "unlocked", "locked" }, new[] { 1, 2, 3 }.Select(n => Game.Sprite("stage" + n)));
 		Assert.Equal("Score 1070", Game.Text("Text01"));
 		Assert.Equal("Score 510", Game.Text("Text02"));
