@@ -49,6 +49,7 @@ public class CueBall : MonoBehaviour
 	public Sprite sYellow;
 	bool carambola = false;
 	int cushionHits = 0;
+	int wallHits = 0; // every cushion of the shot, before and after the carambola
 	int redBallHits = 0;
 	int yellowBallHits = 0;
 	int scoreCushionsHit = 0;
@@ -766,6 +767,7 @@ public class CueBall : MonoBehaviour
 		if (col.gameObject.name == "frenchtable")
 		{
 			Debug.Log ("Hit the wall");
+			wallHits++;
 			// Cushions after the carambola are not counted, so the bonus only reflects cushions
 			// reached before touching both object balls.
 			if (carambola == false)
@@ -779,7 +781,7 @@ public class CueBall : MonoBehaviour
 		float saveSpin = spinLevel;
 
         // Spin acts only on the first contact of the shot or on the first cushion.
-        if (whiteBallHits == 1 || (col.gameObject.name == "frenchtable" && cushionHits <= 1)) // If white ball hits the wall, adapt spin so that it goes in the desired direction                 
+        if (whiteBallHits == 1 || (col.gameObject.name == "frenchtable" && wallHits <= 1)) // If white ball hits the wall, adapt spin so that it goes in the desired direction                 
         { 
 			Debug.Log ("SPIN APPLIED NOW");
 			// On a ball contact, spin is reduced to its sideways part. The sign of cos picks 0° or
@@ -904,6 +906,7 @@ public class CueBall : MonoBehaviour
 		redBallHits = 0;
 		yellowBallHits = 0;
 		cushionHits = 0;
+		wallHits = 0;
 		scoreCushionsHit = 0;
 		carambola = false;
 		whiteBallHits = 0;
