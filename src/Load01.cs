@@ -68,5 +68,11 @@ public class Load01 : MonoBehaviour
 				withinButton = false;
 			}
 		}
+
+		// Every release ends the press, so the next click must begin on the button again.
+		if(Input.GetMouseButtonUp(0))
+		{
+			withinButton = false;
+		}
 	}
 }

@@ -64,6 +64,8 @@ public class Load03 : MonoBehaviour
                
                
             }
+            // Every release ends the press, so the next click must begin on the button again.
+            withinButton = false;
         }
     }
 }

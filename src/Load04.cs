@@ -67,5 +67,11 @@ public class Load04 : MonoBehaviour
 				withinButton = false;
 			}
 		}
+
+		// Every release ends the press, so the next click must begin on the button again.
+		if(Input.GetMouseButtonUp(0))
+		{
+			withinButton = false;
+		}
 	}
 }

@@ -66,6 +66,10 @@ public class Load19 : MonoBehaviour
                 withinButton = false;
             }
         }
+        // Every release ends the press, so the next click must begin on the button again.
+        if (Input.GetMouseButtonUp(0)) {
+            withinButton = false;
+        }
        
     }
 }

@@ -56,6 +56,8 @@ public class Load21 : MonoBehaviour
 
 				}
 			}
+			// Every release ends the press, so the next click must begin on the button again.
+			withinButton = false;
 		}
     }
 }

@@ -54,6 +54,8 @@ public class Load24 : MonoBehaviour
 
 				}
 			}
+			// Every release ends the press, so the next click must begin on the button again.
+			withinButton = false;
 		}
     }
 }

@@ -53,6 +53,8 @@ public class PrevLevel : MonoBehaviour
                     }
                 }
             }
+            // Every release ends the press, so the next click must begin on the button again.
+            withinButton = false;
         }
     }
 }

@@ -47,6 +47,8 @@ public class StartCampaign : MonoBehaviour
 					
 				}
 			}
+			// Every release ends the press, so the next click must begin on the button again.
+			withinButton = false;
 		}
     }
 }

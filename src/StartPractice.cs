@@ -37,8 +37,7 @@ public class StartPractice : MonoBehaviour {
             && tapPosition.y < transform.position.y + buttonSize.y*1
             && tapPosition.y > transform.position.y - buttonSize.y*1
            ) {
-                // A release inside after a press elsewhere does nothing. withinButton is never
-                // cleared after a press, so a later release here still fires.
+                // A release inside after a press elsewhere does nothing.
                 if (withinButton) {
                     Debug.Log("Starting practice...");
                     audioManager.PlayTic();
@@ -51,5 +50,9 @@ public class StartPractice : MonoBehaviour {
                 }
 
            }
+        // Every release ends the press, so the next click must begin on the button again.
+        if (Input.GetMouseButtonUp(0)) {
+            withinButton = false;
+        }
     }
 }

@@ -60,5 +60,9 @@ public class StartSound : MonoBehaviour {
                 }
 
            }
+        // Every release ends the press, so the next click must begin on the button again.
+        if (Input.GetMouseButtonUp(0)) {
+            withinButton = false;
+        }
     }
 }

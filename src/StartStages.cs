@@ -48,5 +48,9 @@ public class StartStages : MonoBehaviour {
                 }
 
            }
+        // Every release ends the press, so the next click must begin on the button again.
+        if (Input.GetMouseButtonUp(0)) {
+            withinButton = false;
+        }
     }
 }

@@ -62,5 +62,9 @@ public class ToLeftCorner : MonoBehaviour {
                 }
 
            }
+        // Every release ends the press, so the next click must begin on the button again.
+        if (Input.GetMouseButtonUp(0)) {
+            withinButton = false;
+        }
     }
 }

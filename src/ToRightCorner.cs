@@ -60,6 +60,10 @@ public class ToRightCorner : MonoBehaviour {
                 }
 
            }
+        // Every release ends the press, so the next click must begin on the button again.
+        if (Input.GetMouseButtonUp(0)) {
+            withinButton = false;
+        }
     }
 
     IEnumerator waitForSound() {        
