@@ -276,8 +276,6 @@ public class CueBall : MonoBehaviour
 		arRight = GameObject.Find("arrow-right").gameObject;
 		arLeft.SetActive(false); // arrows are not visible unless needed
 		arRight.SetActive(false);
-		canvasObj = GameObject.Find("Canvas").transform.Find("TextLevel").gameObject;
-        Text textLevel = canvasObj.GetComponentInChildren<Text>();
 
 		if (PlayerPrefs.GetString("Mode") == "Practice")
 		{
@@ -309,11 +307,11 @@ public class CueBall : MonoBehaviour
 	
 		ballLevelPositions = new BallPosition[endLevel + 1]; // Load coordinates from a file
 		// Copy value from file into an array
-		var path2 = Resources.Load<TextAsset>("levelballdata").text;
-		var split = path2.Split('\n');
-		for (int l = 1; l < split.Length-1; l++)
+		var levelData = Resources.Load<TextAsset>("levelballdata").text;
+		var lines = levelData.Split('\n');
+		for (int l = 1; l < lines.Length-1; l++)
 			{
-				string[] values = split[l].Split(';');
+				string[] values = lines[l].Split(';');
 				// Lines past level 2400 are ignored.
 				if (l < 2401)
 				{
@@ -403,7 +401,7 @@ public class CueBall : MonoBehaviour
 		}
 		if (PlayerPrefs.GetString("GameComplete") == "YES") // go back to the actual last level that should be displayed
 		{
-			lastLevel = 2400;
+			lastLevel = endLevel;
 		}
 	}
 
@@ -552,7 +550,6 @@ public class CueBall : MonoBehaviour
 			Vector3 yellowPos = new Vector3(ballLevelPositions[level].yellowX, ballLevelPositions[level].yellowY, 0);
 			ballYellow.transform.position = yellowPos;
 		}
-		Cue cueScript = GetComponent<Cue>();
 	}
 
 	void Update()
@@ -614,8 +611,6 @@ public class CueBall : MonoBehaviour
 		{
 			redStatic = false;
 		}
-
-		YellowBall ybScript = GetComponent<YellowBall>();
 
 		if (yellowBall.velocity.magnitude < stopValue)
 		{
@@ -739,7 +734,6 @@ public class CueBall : MonoBehaviour
 	public void ShootBall()
 	{
 		audioManager.PlayCueHit();
-		Cue cueScript = GetComponent<Cue>();
 		theta = Cue.angle;
 
 		if (useRandomAngle == true)
