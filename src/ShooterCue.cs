@@ -23,7 +23,6 @@ public class ShooterCue : MonoBehaviour
     void Update()
     {
         Vector2 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-        CueBall cueBall = GetComponent<CueBall>();
         // Grabbing is ignored while balls are still moving.
         if (Input.GetMouseButtonDown(0) && CueBall.ballsStatic)
         {
@@ -59,8 +58,6 @@ public class ShooterCue : MonoBehaviour
                     perCentForce = 0;
                 }
                 print(perCentForce.ToString());
-                cueBall = GetComponent<CueBall>();
-                Cue cue = GetComponent<Cue>();
                 // Shooting with the aim line hidden makes the shot use a random angle.
                 if (!Cue.cueLineVisible)
                 {
@@ -108,8 +105,6 @@ public class ShooterCue : MonoBehaviour
             {
                 perCentForce = 0;
             }
-            cueBall = GetComponent<CueBall>();
-            Cue cue = GetComponent<Cue>();
             if (!Cue.cueLineVisible)
             {
                 CueBall.useRandomAngle = true;
