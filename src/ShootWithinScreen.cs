@@ -9,15 +9,9 @@ public class ShootWithinScreen : MonoBehaviour
     void Start()
     {
         Vector3 ballSize = GetComponent<SpriteRenderer>().bounds.extents;
-        Vector3 topLeft = new Vector3(0, Screen.height, 0);
         Vector3 topRight = new Vector3(Screen.width, Screen.height, 0);
-        Vector3 bottomLeft = new Vector3(0, 0, 0);
-        Vector3 bottomRight = new Vector3(Screen.width, 0, 0);
 
-        Vector3 topLeftWorld = Camera.main.ScreenToWorldPoint(topLeft);
         Vector3 topRightWorld = Camera.main.ScreenToWorldPoint(topRight);
-        Vector3 bottomLeftWorld = Camera.main.ScreenToWorldPoint(bottomLeft);
-        Vector3 bottomRightWorld = Camera.main.ScreenToWorldPoint(bottomRight);
 
         // Moves only if the right edge overflows, placing the right edge half a half-width inside
         // the screen.

@@ -18,16 +18,6 @@ public class SpinAim : MonoBehaviour
     void Start()
     {
         buttonSize = GetComponent<SpriteRenderer>().bounds.extents;
-
-        Vector3 topLeft = new Vector3(0, Screen.height, 0);
-		Vector3 topRight = new Vector3(Screen.width, Screen.height, 0);
-		Vector3 bottomLeft = new Vector3(0, 0, 0);
-		Vector3 bottomRight = new Vector3(Screen.width, 0, 0);
-
-		Vector3 topLeftWorld = Camera.main.ScreenToWorldPoint(topLeft);
-		Vector3 topRightWorld = Camera.main.ScreenToWorldPoint(topRight);
-		Vector3 bottomLeftWorld = Camera.main.ScreenToWorldPoint(bottomLeft);
-		Vector3 bottomRightWorld = Camera.main.ScreenToWorldPoint(bottomRight);
     }
 
     // Update is called once per frame

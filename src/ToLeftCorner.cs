@@ -18,14 +18,7 @@ public class ToLeftCorner : MonoBehaviour {
         // width.
         buttonSize = gameObject.GetComponent<SpriteRenderer>().bounds.extents;
         Vector3 topLeft = new Vector3(0.0f, Screen.height, 0.0f);
-        Vector3 topRight = new Vector3(Screen.width, Screen.height, 0.0f);
-        Vector3 bottomLeft = new Vector3(0.0f, 0.0f, 0.0f);
-        Vector3 bottomRight = new Vector3(Screen.width, 0.0f, 0.0f);
-        // Only the top-left corner's world x is used; the other corners are computed but not read.
         Vector3 topLeftWorldPoint = Camera.main.ScreenToWorldPoint(topLeft);
-        Vector3 topRightWorldPoint = Camera.main.ScreenToWorldPoint(topRight);
-        Vector3 bottomLeftWorldPoint = Camera.main.ScreenToWorldPoint(bottomLeft);
-        Vector3 bottomRightWorldPoint = Camera.main.ScreenToWorldPoint(bottomRight);
         Vector3 temp = transform.position;
         // Puts the centre one and a half half-widths from the left edge, leaving a gap of half a
         // half-width. With extent 0.4 and left edge −8.9, x becomes −8.3.

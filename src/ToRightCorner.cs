@@ -13,14 +13,8 @@ public class ToRightCorner : MonoBehaviour {
     void Start()
     {
         buttonSize = gameObject.GetComponent<SpriteRenderer>().bounds.extents;
-        Vector3 topLeft = new Vector3(0.0f, Screen.height, 0.0f);
         Vector3 topRight = new Vector3(Screen.width, Screen.height, 0.0f);
-        Vector3 bottomLeft = new Vector3(0.0f, 0.0f, 0.0f);
-        Vector3 bottomRight = new Vector3(Screen.width, 0.0f, 0.0f);
-        Vector3 topLeftWorldPoint = Camera.main.ScreenToWorldPoint(topLeft);
         Vector3 topRightWorldPoint = Camera.main.ScreenToWorldPoint(topRight);
-        Vector3 bottomLeftWorldPoint = Camera.main.ScreenToWorldPoint(bottomLeft);
-        Vector3 bottomRightWorldPoint = Camera.main.ScreenToWorldPoint(bottomRight);
         Vector3 temp = transform.position;
         // Mirrors the left button: the centre sits one and a half half-widths in from the right
         // edge. With extent 0.4 and right edge 8.9, x becomes 8.3.
