@@ -58,7 +58,7 @@ public class SpinAim : MonoBehaviour
 			}
 			// Places the small indicator cross on the button at 0.9 of its extents, scaled by spin
 			// and rotated by spinAngle.
-			Vector3 resetSmallCross = new Vector3(transform.position.x - ((float)0.9*buttonSize.x*spinValue*Mathf.Cos((spinAngle-90)*(float)Mathf.PI/180)), transform.position.y - ((float)0.9*buttonSize.y*spinValue*Mathf.Sin((spinAngle-90)*(float)Mathf.PI/180)), 0);
+			Vector3 resetSmallCross = new Vector3(transform.position.x - (0.9f*buttonSize.x*spinValue*Mathf.Cos((spinAngle-90)*Mathf.PI/180)), transform.position.y - (0.9f*buttonSize.y*spinValue*Mathf.Sin((spinAngle-90)*Mathf.PI/180)), 0);
 			smallCross.transform.position = resetSmallCross;
             spinAimMode = false;
         }
@@ -71,7 +71,7 @@ public class SpinAim : MonoBehaviour
 				
 				// The angle is measured from straight up, so up is 0 and right is -90; it is
 				// wrapped to stay above -180.
-				spinAngle = Mathf.Atan2(tempVector.y, tempVector.x)*180/(float)Mathf.PI - 90;
+				spinAngle = Mathf.Atan2(tempVector.y, tempVector.x)*180/Mathf.PI - 90;
 				if(spinAngle < -180){
 					spinAngle += 360;
 				}
@@ -83,12 +83,12 @@ public class SpinAim : MonoBehaviour
 			}
 			else if((Mathf.Sqrt(Mathf.Pow(mousePosition.x,2) + Mathf.Pow(mousePosition.y,2))) >= ballSize.x*0.9 && (Mathf.Sqrt(Mathf.Pow(mousePosition.x,2) + Mathf.Pow(mousePosition.y,2))) <= ballSize.x*1.1){
 				float theta = Mathf.Atan2(mousePosition.y,mousePosition.x);
-				float newMousePositionX = ((float)0.9*ballSize.x*Mathf.Cos((float)theta));
-				float newMousePositionY = ((float)0.9*ballSize.y*Mathf.Sin((float)theta));
+				float newMousePositionX = (0.9f*ballSize.x*Mathf.Cos(theta));
+				float newMousePositionY = (0.9f*ballSize.y*Mathf.Sin(theta));
 				Vector3 tempVector = new Vector3(newMousePositionX, newMousePositionY, 0);
             	cross.transform.position = tempVector;
 				
-				spinAngle = Mathf.Atan2(tempVector.y, tempVector.x)*180/(float)Mathf.PI - 90;
+				spinAngle = Mathf.Atan2(tempVector.y, tempVector.x)*180/Mathf.PI - 90;
 				if(spinAngle < -180){
 					spinAngle += 360;
 				}
