@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class SpinAim : MonoBehaviour
 {
-	Vector2 buttonSize, ballSize, sballSize;
+	Vector2 buttonSize, ballSize;
 	bool spinAimMode = false;
 	public GameObject cross, aimBall, smallCross; // aimBall has the appropriate 2d circular collider and cross will be applied spin when clicked
 	public CueBall cueBall;

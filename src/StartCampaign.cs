@@ -9,7 +9,6 @@ public class StartCampaign : MonoBehaviour
     Vector2 buttonSize;
 	bool withinButton = false;
 	public AudioManager audioManager;
-	SceneManager sceneManager;
 
     // Start is called before the first frame update
     void Start()

@@ -6,7 +6,6 @@ public class StartStages : MonoBehaviour {
     private bool withinButton = false;
 
     public AudioManager audioManager;
-    SceneManager sceneManager;
 
 
     // Start is called before the first frame update

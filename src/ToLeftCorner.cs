@@ -6,7 +6,6 @@ public class ToLeftCorner : MonoBehaviour {
     private Vector2 buttonSize;
     private bool withinButton = false;
 
-    SceneManager sceneManager;
     public AudioManager audioManager;
     
 
