@@ -26,17 +26,17 @@ public class Levels : MonoBehaviour
 
 		if(File.Exists(Application.persistentDataPath + "/lines.dat"))
 		{
-			StreamReader metrics = new StreamReader(Application.persistentDataPath + "/lines.dat");
+			StreamReader reader = new StreamReader(Application.persistentDataPath + "/lines.dat");
 
 			// Reads exactly 2401 lines. If the file runs short, ReadLine returns null and TryParse
 			// fails. A failed TryParse writes 0 into the slot, and a 0 still scores 10 below.
 			for(int i = 0; i < 2401; i++)
 			{
-				int.TryParse(metrics.ReadLine(), out levelStars[i]);
+				int.TryParse(reader.ReadLine(), out levelStars[i]);
 				Debug.Log(i.ToString() + ", " + levelStars[i].ToString());
 			}
 
-			metrics.Close();
+			reader.Close();
 		}
 
 		// GetInt returns 0 when the key is missing. In that case only stage 1 is unlocked and no

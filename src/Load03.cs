@@ -40,17 +40,17 @@ public class Load03 : MonoBehaviour
             {
                 if (withinButton)
                 {
-                    int Stage = PlayerPrefs.GetInt("LastLevel");
+                    int level = PlayerPrefs.GetInt("LastLevel");
                     // Levels 201 and up belong to this chapter. At 200 or below nothing happens,
                     // not even the click sound.
-                    if(Stage > 200)
+                    if(level > 200)
                     {
                         audioManager.PlayTic();
                         // A value in 201–300 resumes the level reached; anything past 300 restarts
                         // the chapter at 201.
-                        if (Stage <= 300)
+                        if (level <= 300)
                             PlayerPrefs.SetInt("PlayLevel", PlayerPrefs.GetInt("LastLevel"));
-                        if (Stage > 300)
+                        if (level > 300)
                             PlayerPrefs.SetInt("PlayLevel", 201);
                         // The game scene reads Mode and PlayLevel from PlayerPrefs.
                         PlayerPrefs.SetString("Mode", "Campaign");

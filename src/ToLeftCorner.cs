@@ -18,11 +18,11 @@ public class ToLeftCorner : MonoBehaviour {
         buttonSize = gameObject.GetComponent<SpriteRenderer>().bounds.extents;
         Vector3 topLeft = new Vector3(0.0f, Screen.height, 0.0f);
         Vector3 topLeftWorldPoint = Camera.main.ScreenToWorldPoint(topLeft);
-        Vector3 temp = transform.position;
+        Vector3 newPosition = transform.position;
         // Puts the centre one and a half half-widths from the left edge, leaving a gap of half a
         // half-width. With extent 0.4 and left edge −8.9, x becomes −8.3.
-        temp.x = topLeftWorldPoint.x + buttonSize.x + buttonSize.x/2;
-        transform.position = temp;
+        newPosition.x = topLeftWorldPoint.x + buttonSize.x + buttonSize.x/2;
+        transform.position = newPosition;
     }
 
     // Update is called once per frame

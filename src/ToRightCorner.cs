@@ -15,11 +15,11 @@ public class ToRightCorner : MonoBehaviour {
         buttonSize = gameObject.GetComponent<SpriteRenderer>().bounds.extents;
         Vector3 topRight = new Vector3(Screen.width, Screen.height, 0.0f);
         Vector3 topRightWorldPoint = Camera.main.ScreenToWorldPoint(topRight);
-        Vector3 temp = transform.position;
+        Vector3 newPosition = transform.position;
         // Mirrors the left button: the centre sits one and a half half-widths in from the right
         // edge. With extent 0.4 and right edge 8.9, x becomes 8.3.
-        temp.x = topRightWorldPoint.x - buttonSize.x - buttonSize.x/2;
-        transform.position = temp;
+        newPosition.x = topRightWorldPoint.x - buttonSize.x - buttonSize.x/2;
+        transform.position = newPosition;
     }
 
     // Update is called once per frame
